@@ -185,8 +185,7 @@ public class CharacterSelection : MonoBehaviour
     {
         if (MenuControler.instance.coins >= cat_coinValue)
         {
-            // Only the in-memory balance changes here; whether it persists depends on
-            // MenuControler.
+            // The balance is lowered on MenuControler, which shows and saves it.
             MenuControler.instance.coins = MenuControler.instance.coins - cat_coinValue;
             //BuyCharacters
             PlayerPrefs.SetInt("buy1", 1);

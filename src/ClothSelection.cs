@@ -405,7 +405,14 @@ public class ClothSelection : MonoBehaviour
             selectCloth.instance.select_tick.position = _cloths[10].transform.position;
             selectCloth.instance.select_tick.SetParent(_cloths[10].transform);
         }
-        // The "sky" key maps to _cloths[12]. No check here covers index 11, the shark costume.
+        if (PlayerPrefsX.GetBool("shark"))
+        {
+            Debug.Log("12");
+
+            selectCloth.instance.select_tick.position = _cloths[11].transform.position;
+            selectCloth.instance.select_tick.SetParent(_cloths[11].transform);
+        }
+        // The "sky" key maps to _cloths[12].
         if (PlayerPrefsX.GetBool("sky"))
         {
             Debug.Log("12");
@@ -427,8 +434,8 @@ public class ClothSelection : MonoBehaviour
         // price of 300 leaves 0.
         if (MenuControler.instance.diamond >= angel_diamondValue)
         {
-            // Only the in-memory diamond count on MenuControler is lowered here. The ownership
-            // flag is what this method writes to PlayerPrefs.
+            // The diamond count is lowered on MenuControler, which shows and saves it. The
+            // ownership flag is what this method writes to PlayerPrefs.
             MenuControler.instance.diamond -= angel_diamondValue;
             PlayerPrefs.SetInt("cloth1", 1);
             // The button is looked up by the GameObject name "angel", not through _cloths[0].

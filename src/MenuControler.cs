@@ -64,6 +64,12 @@ public class MenuControler : MonoBehaviour {
 
 	void Update()
 	{
+		// The shops and the store change the balance here; the labels and PlayerPrefs follow it.
+		diamondTxt.text = diamond.ToString ();
+		coinTxt.text = coins.ToString ();
+		PlayerPrefs.SetInt ("diamond", diamond);
+		PlayerPrefs.SetInt ("coins", coins);
+
 		if (Input.GetKey (KeyCode.Escape))
 		{
 

@@ -15,9 +15,8 @@ public class weaponSelection : MonoBehaviour
     public static weaponSelection instance;
 
     /// <summary>
-    /// Index order matters and is not the same in every method: setWeaponButton maps "weap1" to
-    /// index 0, while startPosition puts "bone" at index 0 and "bonelight" at 1, so the array needs
-    /// at least 12 entries.
+    /// Index order matters: "bone" is at index 0 and "bonelight" at 1 through "light" at 11, and
+    /// setWeaponButton maps "weapN" to index N, so the array needs at least 12 entries.
     /// </summary>
     public GameObject[] _weapons;
 
@@ -355,7 +354,7 @@ public class weaponSelection : MonoBehaviour
 
             bonelight_owned_Txt.SetActive(true);
 
-            _weapons[0].GetComponent<Button>().interactable = true;
+            _weapons[1].GetComponent<Button>().interactable = true;
 
         }
 
@@ -363,7 +362,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[0].GetComponent<Button>().interactable = false;
+            _weapons[1].GetComponent<Button>().interactable = false;
 
         }
 
@@ -379,7 +378,7 @@ public class weaponSelection : MonoBehaviour
 
             cactus_owned_Txt.SetActive(true);
 
-            _weapons[1].GetComponent<Button>().interactable = true;
+            _weapons[2].GetComponent<Button>().interactable = true;
 
         }
 
@@ -387,7 +386,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[1].GetComponent<Button>().interactable = false;
+            _weapons[2].GetComponent<Button>().interactable = false;
 
         }
 
@@ -403,7 +402,7 @@ public class weaponSelection : MonoBehaviour
 
             camel_owned_Txt.SetActive(true);
 
-            _weapons[2].GetComponent<Button>().interactable = true;
+            _weapons[3].GetComponent<Button>().interactable = true;
 
         }
 
@@ -411,7 +410,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[2].GetComponent<Button>().interactable = false;
+            _weapons[3].GetComponent<Button>().interactable = false;
 
         }
 
@@ -427,7 +426,7 @@ public class weaponSelection : MonoBehaviour
 
             bat_owned_Txt.SetActive(true);
 
-            _weapons[3].GetComponent<Button>().interactable = true;
+            _weapons[4].GetComponent<Button>().interactable = true;
 
         }
 
@@ -435,7 +434,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[3].GetComponent<Button>().interactable = false;
+            _weapons[4].GetComponent<Button>().interactable = false;
 
         }
 
@@ -451,7 +450,7 @@ public class weaponSelection : MonoBehaviour
 
             sword_owned_Txt.SetActive(true);
 
-            _weapons[4].GetComponent<Button>().interactable = true;
+            _weapons[5].GetComponent<Button>().interactable = true;
 
         }
 
@@ -459,7 +458,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[4].GetComponent<Button>().interactable = false;
+            _weapons[5].GetComponent<Button>().interactable = false;
 
         }
 
@@ -475,7 +474,7 @@ public class weaponSelection : MonoBehaviour
 
             hammer_owned_Txt.SetActive(true);
 
-            _weapons[5].GetComponent<Button>().interactable = true;
+            _weapons[6].GetComponent<Button>().interactable = true;
 
         }
 
@@ -483,7 +482,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[5].GetComponent<Button>().interactable = false;
+            _weapons[6].GetComponent<Button>().interactable = false;
 
         }
 
@@ -499,7 +498,7 @@ public class weaponSelection : MonoBehaviour
 
             ball_owned_Txt.SetActive(true);
 
-            _weapons[6].GetComponent<Button>().interactable = true;
+            _weapons[7].GetComponent<Button>().interactable = true;
 
         }
 
@@ -507,7 +506,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[6].GetComponent<Button>().interactable = false;
+            _weapons[7].GetComponent<Button>().interactable = false;
 
         }
 
@@ -523,7 +522,7 @@ public class weaponSelection : MonoBehaviour
 
             ballfire_owned_Txt.SetActive(true);
 
-            _weapons[7].GetComponent<Button>().interactable = true;
+            _weapons[8].GetComponent<Button>().interactable = true;
 
         }
 
@@ -531,7 +530,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[7].GetComponent<Button>().interactable = false;
+            _weapons[8].GetComponent<Button>().interactable = false;
 
         }
 
@@ -547,7 +546,7 @@ public class weaponSelection : MonoBehaviour
 
             magic_owned_Txt.SetActive(true);
 
-            _weapons[8].GetComponent<Button>().interactable = true;
+            _weapons[9].GetComponent<Button>().interactable = true;
 
         }
 
@@ -555,7 +554,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[8].GetComponent<Button>().interactable = false;
+            _weapons[9].GetComponent<Button>().interactable = false;
 
         }
 
@@ -571,7 +570,7 @@ public class weaponSelection : MonoBehaviour
 
             eye_owned_Txt.SetActive(true);
 
-            _weapons[9].GetComponent<Button>().interactable = true;
+            _weapons[10].GetComponent<Button>().interactable = true;
 
         }
 
@@ -579,7 +578,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[9].GetComponent<Button>().interactable = false;
+            _weapons[10].GetComponent<Button>().interactable = false;
 
         }
 
@@ -595,7 +594,7 @@ public class weaponSelection : MonoBehaviour
 
             light_owned_Txt.SetActive(true);
 
-            _weapons[10].GetComponent<Button>().interactable = true;
+            _weapons[11].GetComponent<Button>().interactable = true;
 
         }
 
@@ -603,7 +602,7 @@ public class weaponSelection : MonoBehaviour
 
         {
 
-            _weapons[10].GetComponent<Button>().interactable = false;
+            _weapons[11].GetComponent<Button>().interactable = false;
 
         }
 
@@ -640,8 +639,7 @@ public class weaponSelection : MonoBehaviour
 
 
 
-        // From here on the index is one higher than in setWeaponButton for the same weapon, so
-        // "bonelight" uses index 1 here but index 0 there.
+        // Each weapon has the same index here as in setWeaponButton: "bonelight" uses index 1.
         if (PlayerPrefsX.GetBool("bonelight"))
 
         {
@@ -836,7 +834,7 @@ public class weaponSelection : MonoBehaviour
 
             MenuControler.instance.diamond -= bonelight_diamondValue;
 
-            // This key must match the one setWeaponButton reads for index 0, or the purchase is
+            // This key must match the one setWeaponButton reads for index 1, or the purchase is
             // lost on the next load.
             PlayerPrefs.SetInt("weap1", 1);
 

@@ -257,6 +257,7 @@ namespace CompleteProject
                 dia += 15;
                 diamondtxt.text = dia.ToString();
                 PlayerPrefs.SetInt("diamond", dia);
+                MenuControler.instance.diamond = dia;
 
             }
             // Or ... another consumable product has been purchased by this user.
@@ -269,6 +270,7 @@ namespace CompleteProject
                 dia1 += 25;
                 diamondtxt.text = dia1.ToString();
                 PlayerPrefs.SetInt("diamond", dia1);
+                MenuControler.instance.diamond = dia1;
             }
             // Or ... another consumable product has been purchased by this user.
             else if (String.Equals(args.purchasedProduct.definition.id, product_3, StringComparison.Ordinal))
@@ -280,6 +282,7 @@ namespace CompleteProject
                 dia3 += 40;
                 diamondtxt.text = dia3.ToString();
                 PlayerPrefs.SetInt("diamond", dia3);
+                MenuControler.instance.diamond = dia3;
             }
 
             else if (String.Equals(args.purchasedProduct.definition.id, product_4, StringComparison.Ordinal))
@@ -291,6 +294,7 @@ namespace CompleteProject
                 dia4 += 100;
                 diamondtxt.text = dia4.ToString();
                 PlayerPrefs.SetInt("diamond", dia4);
+                MenuControler.instance.diamond = dia4;
             }
 
             else if (String.Equals(args.purchasedProduct.definition.id, product_5, StringComparison.Ordinal))
