@@ -204,8 +204,7 @@ namespace UnityEngine
 			nextScene = null;
 			frame = 0;
 			PlayerPrefs.DeleteAll ();
-			Input.SetMouse (new Vector3 (), false);
-			Input.SetKey (KeyCode.Escape, false);
+			Input.Clear ();
 		}
 
 		public static void Run (float seconds)
@@ -386,6 +385,12 @@ namespace UnityEngine
 		}
 
 		internal static void EndFrame () => down = up = false;
+
+		internal static void Clear ()
+		{
+			held = down = up = false;
+			keys.Clear ();
+		}
 	}
 
 	public static class Debug
