@@ -25,7 +25,7 @@ public class GoogleMobileAdsScript : MonoBehaviour
     public static InterstitialAd interstitial;
     public static RewardBasedVideoAd rewardBasedVideo;
 
-    private bool runOnce;
+    private static bool runOnce;
 
     public static string OutputMessage
     {
@@ -37,7 +37,7 @@ public class GoogleMobileAdsScript : MonoBehaviour
     {
 
         // This runs before the duplicate check, so every copy first survives scene loads and then
-        // requests its own ads.
+        // requests its own banner and interstitial, which replace and destroy the earlier ones.
         DontDestroyOnLoad(gameObject);
 
         Debug.Log("ads initilization");
@@ -50,7 +50,7 @@ public class GoogleMobileAdsScript : MonoBehaviour
         this.RequestRewardBasedVideo();
 
         // Only this component is destroyed, not the GameObject, and the requests above have
-        // already replaced the static ad objects.
+        // already replaced the static banner and interstitial.
         if (instance != null)
         {
             Destroy(this);
@@ -78,15 +78,15 @@ public class GoogleMobileAdsScript : MonoBehaviour
     {
         string adUnitId = "";
         adUnitId = banner_Adr;
+        if (bannerView != null)
+            bannerView.Destroy();
         // Create a smart banner at the top of the screen.
         bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
         // Register for ad events.
 
         bannerView.OnAdLoaded += this.HandleAdLoaded;
         bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
-        // The banner's loaded event also fires HandleAdOpened, so both log lines print on each
-        // banner load.
-        bannerView.OnAdLoaded += this.HandleAdOpened;
+        bannerView.OnAdOpening += this.HandleAdOpened;
         bannerView.OnAdClosed += this.HandleAdClosed;
         bannerView.OnAdLeavingApplication += this.HandleAdLeftApplication;
         // Load a banner ad.
@@ -100,6 +100,8 @@ public class GoogleMobileAdsScript : MonoBehaviour
     {
         string adUnitId = "";
         adUnitId = interstitial_Adr;
+        if (interstitial != null)
+            interstitial.Destroy();
 
         // Initialize an InterstitialAd.
         interstitial = new InterstitialAd(adUnitId);
@@ -122,8 +124,8 @@ public class GoogleMobileAdsScript : MonoBehaviour
 
     private void RequestRewardBasedVideo()
     {
-        // Keeps the reward and close handlers from being attached twice to the shared
-        // RewardBasedVideoAd instance, which would run each callback twice.
+        // The flag is shared by every copy, like the RewardBasedVideoAd instance, so the reward and
+        // close handlers are attached to it once.
         if (runOnce == true)
         {
             MonoBehaviour.print("runOnce");
@@ -158,7 +160,7 @@ public class GoogleMobileAdsScript : MonoBehaviour
         {
             interstitial.Show();
             // A fresh interstitial is requested right after Show, because each InterstitialAd is
-            // shown once.
+            // shown once; the request destroys the shown one.
             RequestInterstitial();
         }
         else

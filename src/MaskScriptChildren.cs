@@ -62,14 +62,14 @@ public class MaskScriptChildren : MonoBehaviour
 
     {
 
-        // Unlike the stay handler, exit does not filter out the Player tag, so leaving the
-        // player's collider also reports uncollided.
+        // Like the stay handler, exit ignores triggers and the player's own body.
         if (!other.GetComponent<Collider2D>().isTrigger)
 
         {
 
 
 
+            if (other.gameObject.tag != "Player")
             {
 
                 player.GetComponent<trajectoryScript>().uncollided(this.gameObject);

@@ -56,6 +56,9 @@ namespace GoogleMobileAds.Api
 
 		public bool IsLoaded () => loaded;
 
+		// A destroyed ad is gone from the screen and can't be shown.
+		public virtual void Destroy () => loaded = false;
+
 		// A loaded ad is used up once shown: it opens, gives what it gives, and closes.
 		protected void Present (string line, Action gives)
 		{
@@ -88,6 +91,12 @@ namespace GoogleMobileAds.Api
 			shown = false;
 			Debug.Log ("Banner hidden");
 		}
+
+		public override void Destroy ()
+		{
+			base.Destroy ();
+			shown = false;
+		}
 	}
 
 	public class InterstitialAd : Ad
@@ -104,7 +113,7 @@ namespace GoogleMobileAds.Api
 		// The reward that the stand-in's ad unit gives.
 		static readonly Reward reward = new Reward { Type = "coins", Amount = 10 };
 
-		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd ();
+		public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd ();
 
 		public event EventHandler<Reward> OnAdRewarded;
 

@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
@@ -59,6 +61,18 @@ public class MenuTests : Play {
 		Do ("click ShowRewardVideo");
 		Assert.Contains ("HandleRewardBasedVideoRewarded event received for 10 coins", Log);
 		Assert.True (GoogleMobileAdsScript.rewardBasedVideo.IsLoaded ());
+	}
+
+	[Fact]
+	public void MenuReloadLeavesOneBannerAndOneRewardHandler () {
+		Load ("Menu");
+		BannerView first = GoogleMobileAdsScript.bannerView;
+		Load ("Menu");
+		GoogleMobileAdsScript.instance.HideBanner ();
+		Assert.False (first.shown);
+
+		GoogleMobileAdsScript.instance.ShowRewardBasedVideo ();
+		Assert.Single (Regex.Matches (Log, "HandleRewardBasedVideoRewarded"));
 	}
 
 	[Fact]

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 
 using CompleteProject;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
@@ -21,6 +22,8 @@ public abstract class Play {
 		Host.Reset ();
 		UnityPurchasing.approveForTests = false;
 		typeof (Purchaser).GetField ("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
+		typeof (GoogleMobileAdsScript).GetField ("runOnce", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, false);
+		typeof (RewardBasedVideoAd).GetProperty ("Instance").SetValue (null, new RewardBasedVideoAd ());
 		Console.SetOut (log);
 		Scenes.Register ();
 	}
