@@ -76,12 +76,10 @@ public class GoogleMobileAdsScript : MonoBehaviour
 
     private void RequestBanner()
     {
-        string adUnitId = "";
-        adUnitId = banner_Adr;
         if (bannerView != null)
             bannerView.Destroy();
         // Create a smart banner at the top of the screen.
-        bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(banner_Adr, AdSize.SmartBanner, AdPosition.Top);
         // Register for ad events.
 
         bannerView.OnAdLoaded += this.HandleAdLoaded;
@@ -98,13 +96,11 @@ public class GoogleMobileAdsScript : MonoBehaviour
 
     public void RequestInterstitial()
     {
-        string adUnitId = "";
-        adUnitId = interstitial_Adr;
         if (interstitial != null)
             interstitial.Destroy();
 
         // Initialize an InterstitialAd.
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(interstitial_Adr);
         // Register for ad events.
         interstitial.OnAdLoaded += this.HandleInterstitialLoaded;
         interstitial.OnAdFailedToLoad += this.HandleInterstitialFailedToLoad;
@@ -143,12 +139,9 @@ public class GoogleMobileAdsScript : MonoBehaviour
 
             rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
 
-            string adUnitId = "";
             // Only the Android unit IDs are read; the iOS fields are not used in the code shown.
-            adUnitId = rewardVideo_Adr;
-
             // Load the rewarded video ad with the request.
-            rewardBasedVideo.LoadAd(this.createAdRequest(), adUnitId);
+            rewardBasedVideo.LoadAd(this.createAdRequest(), rewardVideo_Adr);
         }
     }
 
@@ -273,11 +266,9 @@ public class GoogleMobileAdsScript : MonoBehaviour
 
         MonoBehaviour.print("HandleRewardBasedVideoClosed event received");
 
-        string adUnitId = "";
-        adUnitId = rewardVideo_Adr;
         // Reloading on close means the next video starts loading as soon as the current one is
         // dismissed.
-        rewardBasedVideo.LoadAd(this.createAdRequest(), adUnitId);
+        rewardBasedVideo.LoadAd(this.createAdRequest(), rewardVideo_Adr);
     }
 
     /// <summary>
