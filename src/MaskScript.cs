@@ -22,7 +22,7 @@ public class MaskScript : MonoBehaviour
 
             {
 
-                Debug.Log("" + dot.name);
+                Debug.Log(dot.name);
 
 
 
