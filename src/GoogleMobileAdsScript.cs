@@ -139,7 +139,7 @@ public class GoogleMobileAdsScript : MonoBehaviour
 
             rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
 
-            // Only the Android unit IDs are read; the iOS fields are not used in the code shown.
+            // Only the Android unit IDs are read; the iOS fields are not used.
             // Load the rewarded video ad with the request.
             rewardBasedVideo.LoadAd(this.createAdRequest(), rewardVideo_Adr);
         }
